@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class FollowTarget : MonoBehaviour {
+	public Transform target;
+	public Vector3 offset = new Vector3(0f, 7.5f, 0f);
+	 
+	/// <summary>
+	/// LateUpdate runs after the target has moved in Update, so the follow has no frame lag. target
+	/// must be assigned.
+	/// </summary>
+	void LateUpdate() {
+		transform.position = target.position + offset;
+	}
+}
