@@ -11,4 +11,11 @@ public class FollowTarget : MonoBehaviour {
 	void LateUpdate() {
 		transform.position = target.position + offset;
 	}
+
+	/// <summary>
+	/// PlaceTargetWithMouse sends the placed marker here, and the camera follows it from then on.
+	/// </summary>
+	public void SetTarget(Transform target) {
+		this.target = target;
+	}
 }

@@ -166,6 +166,7 @@ public class Levels : MonoBehaviour {
 			if (Application.loadedLevelName=="level9") {
 				PlayerPrefs.SetInt("l10",1);
 			} 
+			PlayerPrefs.SetInt(Application.loadedLevelName,1);
 
 			currentLevel = GameObject.FindGameObjectWithTag ("scene").name;
 

@@ -101,13 +101,6 @@ Application.LoadLevel("MainMenu");
 
     void OnGUI()
     {
-        // Drawn before aTexture, so the full-screen background is painted over it in the same
-        // pass.
-        if (showloading)
-        {
-            GUI.DrawTexture(new Rect(0, 0,Screen.width,Screen.height), loading);
-        }
-
         if (onGuie)
         {
             // Only shown when onGuie is set from outside; the window's size comes from the screen,
@@ -117,6 +110,11 @@ Application.LoadLevel("MainMenu");
    
 		// The background has to be drawn before the buttons so they stay on top of it.
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), aTexture);
+
+        if (showloading)
+        {
+            GUI.DrawTexture(new Rect(0, 0,Screen.width,Screen.height), loading);
+        }
 
         // Encapsulating buttons
         GUI.BeginGroup(new Rect(0, 0, Screen.width, Screen.height), string.Empty);

@@ -253,6 +253,10 @@ namespace UnityEngine {
 				if (!r.Step()) routines.Remove(r);
 			LeanTween.update();
 			Each("LateUpdate");
+			// As in the engine, a click is its own OnGUI pass before the pass that paints the frame.
+			GUI.repaint = false;
+			if (Input.mouseDown) Each("OnGUI");
+			GUI.repaint = true;
 			GUI.drawn.Clear();
 			Each("OnGUI");
 			foreach (var o in doomed.ToArray()) Kill(o);

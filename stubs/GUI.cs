@@ -20,13 +20,14 @@ namespace UnityEngine {
 		public delegate void WindowFunction(int id);
 		public static readonly List<Drawn> drawn = new List<Drawn>();
 		public static Matrix4x4 matrix = Matrix4x4.identity;
+		internal static bool repaint;
 		static Vector2 offset;
 
-		// Records the item at its screen rect; true when the host's click of this frame falls inside it.
+		// Records the item at its screen rect; true in the click's pass when the click falls inside it.
 		static bool Draw(string kind, Rect r, string text) {
 			r = new Rect(r.x + offset.x, r.y + offset.y, r.width, r.height);
 			drawn.Add(new Drawn { kind = kind, rect = r, text = text });
-			return Input.mouseDown && r.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+			return !repaint && r.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
 		}
 		internal static string Name(Object o) { return o ? o.name : ""; }
 
