@@ -2,7 +2,7 @@
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { ScaleToFit }
 
 	public class GUIStyle { }
 
@@ -29,7 +29,7 @@ namespace UnityEngine {
 			drawn.Add(new Drawn { kind = kind, rect = r, text = text });
 			return !repaint && r.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
 		}
-		internal static string Name(Object o) { return o ? o.name : ""; }
+		static string Name(Object o) { return o ? o.name : ""; }
 
 		public static bool Button(Rect position, string text) { return Draw("Button", position, text); }
 		public static bool Button(Rect position, Texture image) { return Draw("Button", position, Name(image)); }
