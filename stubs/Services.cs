@@ -246,10 +246,7 @@ namespace UnityEngine {
 	// A plain straight-down view: each screen pixel is a twentieth of a unit on the ground below the camera.
 	public class Camera : Behaviour {
 		public static Camera main {
-			get {
-				var o = Engine.objects.FirstOrDefault(g => g.tag == "MainCamera" && g.activeInHierarchy && g.GetComponent<Camera>());
-				return o == null ? null : o.GetComponent<Camera>();
-			}
+			get { return Engine.objects.Where(g => g.tag == "MainCamera" && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c); }
 		}
 		public Ray ScreenPointToRay(Vector3 point) {
 			var offset = new Vector3((point.x - Screen.width / 2f) / 20, 0, (point.y - Screen.height / 2f) / 20);
