@@ -59,6 +59,8 @@ public class CarUserControl : MonoBehaviour
 	public float maximumAngle = 500f;
 	
 	private int touchId = -1;
+	private int acceleratorTouchId = -1;
+	private int brakeTouchId = -1;
 
 	private void Start()
 	{
@@ -181,10 +183,8 @@ public class CarUserControl : MonoBehaviour
 				if (Mathf.Abs(deltaAngle) > Mathf.Abs(wheelAngle))
 				{
 					wheelAngle = 0f;
-					return;
 				}
-				
-				if (wheelAngle > 0f)
+				else if (wheelAngle > 0f)
 				{
 					wheelAngle -= deltaAngle;
 				}
@@ -200,12 +200,12 @@ public class CarUserControl : MonoBehaviour
 		for (int i = 0; i < Input.touches.Length; i++)
 		{
 			if( TransmissionRect.Contains(Input.GetTouch(i).position + new Vector2(0, Screen.height * .15f) ) ) {
-				audio.clip = transmission_switich_sound;
-				audio.Play();
 				print ("Clicked On Transmission");
 				// The gear switches only on the Ended phase, so one tap switches it once.
 				if( Input.GetTouch(i).phase == TouchPhase.Ended )
 				{
+					audio.clip = transmission_switich_sound;
+					audio.Play();
 					TransmissionDrive = !TransmissionDrive;
 					if( TransmissionDrive )
 					{
@@ -218,11 +218,13 @@ public class CarUserControl : MonoBehaviour
 				}
 			}
 
-			if( AcceleratorRect.Contains(Input.GetTouch(i).position + new Vector2(0, Screen.height - AcceleratorHeight) ) ) {
+			// The finger that pressed a pedal releases it wherever it is lifted.
+			if( AcceleratorRect.Contains(Input.GetTouch(i).position + new Vector2(0, Screen.height - AcceleratorHeight) ) || Input.GetTouch(i).fingerId == acceleratorTouchId ) {
 				print ("Clicked On Accelerator");
 				if( Input.GetTouch(i).phase == TouchPhase.Began )
 				{
 					AcceleratorPressed = true;
+					acceleratorTouchId = Input.GetTouch(i).fingerId;
 					if( TransmissionDrive )
 					{
 						v = 1f;
@@ -236,15 +238,17 @@ public class CarUserControl : MonoBehaviour
 				else if( Input.GetTouch(i).phase == TouchPhase.Ended )
 				{
 					AcceleratorPressed = false;
+					acceleratorTouchId = -1;
 					v = 0f;
 				}
 			}
 			
-			if( BrakeRect.Contains (Input.GetTouch (i).position + new Vector2(0, Screen.height - AcceleratorHeight) ) ) {
+			if( BrakeRect.Contains (Input.GetTouch (i).position + new Vector2(0, Screen.height - AcceleratorHeight) ) || Input.GetTouch(i).fingerId == brakeTouchId ) {
 				print ("Clicked On Brake");
 				if( Input.GetTouch(i).phase == TouchPhase.Began )
 				{
 					BrakePressed = true;
+					brakeTouchId = Input.GetTouch(i).fingerId;
 					breake = true;
 					// Brake and reverse both send v as -1; only breake differs between them.
 					v = -1f;
@@ -252,6 +256,7 @@ public class CarUserControl : MonoBehaviour
 				else if( Input.GetTouch(i).phase == TouchPhase.Ended )
 				{
 					BrakePressed = false;
+					brakeTouchId = -1;
 					v = 0f;
 				}
 			}

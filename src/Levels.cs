@@ -444,7 +444,7 @@ public class Levels : MonoBehaviour {
 			tt.text="Congratulation You Earned 500 Points";
 			PlayerPrefs.SetInt("Pscore",z+500);
 		} 
-		else if(timeLeft<=30){
+		else {
 
 			tt.text="Congratulation You Earned 600 Points";
 			PlayerPrefs.SetInt("Pscore",z+600);

@@ -517,21 +517,20 @@ Application.LoadLevel("MainMenu");
             // Code for checking whether Level 21 is unlocked or not
             if (PlayerPrefs.GetInt("level20") != 1)
             {
-                // The last row is at y = 0.85, only 0.10 below row four, and with 0.15 height it
-                // runs to the bottom edge of the screen.
-                GUI.DrawTexture(new Rect(Screen.width * 0.08f, Screen.height * 0.85f,
+                // The last row starts where row four ends, at y = 0.9, so its cells run 5% past the
+                // bottom edge of the screen.
+                GUI.DrawTexture(new Rect(Screen.width * 0.08f, Screen.height * 0.9f,
                         Screen.width * 0.15f, Screen.height * 0.15f), Level21_locked, ScaleMode.ScaleToFit, true);
             }
 
             // Button for Level 21
             if (PlayerPrefs.GetInt("level20") == 1)
             {
-                if (GUI.Button(new Rect(Screen.width * 0.08f, Screen.height * 0.85f,
+                if (GUI.Button(new Rect(Screen.width * 0.08f, Screen.height * 0.9f,
                         Screen.width * 0.15f, Screen.height * 0.15f), Level21))
                 {
-                    // From level 21 onward the loading flag is not set, so the grid stays drawn
-                    // until the scene changes.
                     Application.LoadLevel("level21");
+                    showloading = true;
                 }
             }
 
@@ -540,17 +539,18 @@ Application.LoadLevel("MainMenu");
             // Code for checking whether Level 22 is unlocked or not
             if (PlayerPrefs.GetInt("level21") != 1)
             {
-                GUI.DrawTexture(new Rect(Screen.width * 0.26f, Screen.height * 0.85f,
+                GUI.DrawTexture(new Rect(Screen.width * 0.26f, Screen.height * 0.9f,
                         Screen.width * 0.15f, Screen.height * 0.15f), Level22_locked, ScaleMode.ScaleToFit, true);
             }
 
             // Button for Level 22
             if (PlayerPrefs.GetInt("level21") == 1)
             {
-                if (GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.85f,
+                if (GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.9f,
                         Screen.width * 0.15f, Screen.height * 0.15f), Level22))
                 {
                     Application.LoadLevel("level22");
+                    showloading = true;
                 }
             }
 
@@ -559,17 +559,18 @@ Application.LoadLevel("MainMenu");
             // Code for checking whether Level 23 is unlocked or not
             if (PlayerPrefs.GetInt("level22") != 1)
             {
-                GUI.DrawTexture(new Rect(Screen.width * 0.44f, Screen.height * 0.85f,
+                GUI.DrawTexture(new Rect(Screen.width * 0.44f, Screen.height * 0.9f,
                         Screen.width * 0.15f, Screen.height * 0.15f), Level23_locked, ScaleMode.ScaleToFit, true);
             }
 
             // Button for Level 23
             if (PlayerPrefs.GetInt("level22") == 1)
             {
-                if (GUI.Button(new Rect(Screen.width * 0.44f, Screen.height * 0.85f,
+                if (GUI.Button(new Rect(Screen.width * 0.44f, Screen.height * 0.9f,
                         Screen.width * 0.15f, Screen.height * 0.15f), Level23))
                 {
                     Application.LoadLevel("level23");
+                    showloading = true;
                 }
             }
 
@@ -578,17 +579,18 @@ Application.LoadLevel("MainMenu");
             // Code for checking whether Level 24 is unlocked or not
             if (PlayerPrefs.GetInt("level23") != 1)
             {
-                GUI.DrawTexture(new Rect(Screen.width * 0.61f, Screen.height * 0.85f,
+                GUI.DrawTexture(new Rect(Screen.width * 0.61f, Screen.height * 0.9f,
                         Screen.width * 0.15f, Screen.height * 0.15f), Level24_locked, ScaleMode.ScaleToFit, true);
             }
 
             // Button for Level 24
             if (PlayerPrefs.GetInt("level23") == 1)
             {
-                if (GUI.Button(new Rect(Screen.width * 0.61f, Screen.height * 0.85f,
+                if (GUI.Button(new Rect(Screen.width * 0.61f, Screen.height * 0.9f,
                         Screen.width * 0.15f, Screen.height * 0.15f), Level24))
                 {
                     Application.LoadLevel("level24");
+                    showloading = true;
                 }
             }
 
@@ -596,19 +598,20 @@ Application.LoadLevel("MainMenu");
             // Code for checking whether Level 25 is unlocked or not
             if (PlayerPrefs.GetInt("level24") != 1)
             {
-                GUI.DrawTexture(new Rect(Screen.width * 0.78f, Screen.height * 0.85f,
+                GUI.DrawTexture(new Rect(Screen.width * 0.78f, Screen.height * 0.9f,
                         Screen.width * 0.15f, Screen.height * 0.15f), Level25_locked, ScaleMode.ScaleToFit, true);
             }
 
             // Button for Level 25
             if (PlayerPrefs.GetInt("level24") == 1)
             {
-                if (GUI.Button(new Rect(Screen.width * 0.78f, Screen.height * 0.85f,
+                if (GUI.Button(new Rect(Screen.width * 0.78f, Screen.height * 0.9f,
                         Screen.width * 0.15f, Screen.height * 0.15f), Level25))
                 {
                     // Level 25 is the last cell drawn; Level26 and Level26_locked are assigned but
                     // never drawn.
                     Application.LoadLevel("level25");
+                    showloading = true;
                 }
             }
         }

@@ -57,6 +57,10 @@ public class MainMenu1 : MonoBehaviour {
 			StartApp.StartAppWrapper.showAd();
 			// A new ad is requested right after one is shown, ready for the next Escape.
 			StartApp.StartAppWrapper.loadAd ();
+			// onGuie is set while the exit panel is out, so a second Escape leaves the panels where they are.
+			if(onGuie)
+				return;
+			onGuie = true;
 			// Offsets are relative. No() undoes these with +125 and -650, so the two pairs must
 			// stay equal and opposite.
 			StartCoroutine (TweenCall ("YAxis", ButtonPannel, -125, 0.8f,0));
@@ -120,6 +124,7 @@ public class MainMenu1 : MonoBehaviour {
 
 	public void No()
 	{
+		onGuie = false;
 
 		StartCoroutine (TweenCall ("YAxis", ButtonPannel, 125, 0.8f,0));
 		StartCoroutine (TweenCall ("XAxis", ExitPannel, -650, 0.8f,0));

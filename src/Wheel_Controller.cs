@@ -18,6 +18,8 @@ public class Wheel_Controller : MonoBehaviour
 	public Vector2 deltaPivot = Vector2.zero;
 	public float wheelFreeSpeed = 200;
 	private int touchId = -1;     // the finger ID of the touch that started holding down the button
+	private int acceleratorTouchId = -1;
+	private int brakeTouchId = -1;
 
 	public Texture2D BrakeTextureReleased ;
 	public Texture2D BrakeTexturePressed ;
@@ -47,7 +49,7 @@ public class Wheel_Controller : MonoBehaviour
 	public Texture2D TransmissionReverseTexture ;
 	Texture2D ActiveTransmissionTexture ;
 	float TransmissionX = Screen.width-150;
-	float TransmissionY = Screen.width-750;
+	float TransmissionY = Screen.height-190;
 	float TransmissionWidth = 150;
 	float TransmissionHeight = 150;
 	Rect TransmissionRect ;
@@ -143,9 +145,6 @@ public class Wheel_Controller : MonoBehaviour
 				if (Mathf.Abs (move) > Mathf.Abs (wheelAngle)) 
 				{
 					wheelAngle = 0;
-					// Returning skips the rest of Update this frame: SteeringAngle, pedals, keys
-					// and transmission are not updated until the next frame.
-					return;
 				} 
 				else 
 				{
@@ -162,10 +161,11 @@ public class Wheel_Controller : MonoBehaviour
 		}
 		SteeringAngle = wheelAngle;
 
-		if (Input.GetMouseButton (0)) 
+		// Touches also drive the mouse, so the mouse is only read while no finger is down.
+		if (Input.GetMouseButton (0) && Input.touchCount == 0) 
 		{
 			
-			if (AcceleratorRect.Contains (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 0))) 
+			if (AcceleratorRect.Contains (new Vector3 (Input.mousePosition.x, Screen.height - Input.mousePosition.y, 0))) 
 			{
 				
 				AcceleratorPressed = true;
@@ -200,12 +200,14 @@ public class Wheel_Controller : MonoBehaviour
 				}
 			}
 			
-			if (AcceleratorRect.Contains (Input.GetTouch (i).position + new Vector2 (0f, (float)Screen.height-AcceleratorHeight))) 
+			// The finger that pressed a pedal releases it wherever it is lifted.
+			if (AcceleratorRect.Contains (Input.GetTouch (i).position + new Vector2 (0f, (float)Screen.height-AcceleratorHeight)) || Input.GetTouch (i).fingerId == acceleratorTouchId) 
 			{
 				print ("Clicked On Accelerator");
 				if (Input.GetTouch (i).phase == TouchPhase.Began) 
 				{
 					AcceleratorPressed = true;
+					acceleratorTouchId = Input.GetTouch (i).fingerId;
 					// Only the drawn pressed art moves 50 px down. AcceleratorRect, built in
 					// Start, keeps the hit area fixed. Every press must be matched by a release,
 					// or Y drifts.
@@ -214,21 +216,24 @@ public class Wheel_Controller : MonoBehaviour
 				else if (Input.GetTouch (i).phase == TouchPhase.Ended) 
 				{
 					AcceleratorPressed = false;
+					acceleratorTouchId = -1;
 					AcceleratorY = AcceleratorY - 50;
 				}
 			}
 			
-			if (BrakeRect.Contains (Input.GetTouch (i).position + new Vector2 (0f, (float)Screen.height-AcceleratorHeight))) 
+			if (BrakeRect.Contains (Input.GetTouch (i).position + new Vector2 (0f, (float)Screen.height-AcceleratorHeight)) || Input.GetTouch (i).fingerId == brakeTouchId) 
 			{
 				print ("Clicked On Brake");
 				if (Input.GetTouch (i).phase == TouchPhase.Began) 
 				{
 					BrakePressed = true;
+					brakeTouchId = Input.GetTouch (i).fingerId;
 					BrakeY = BrakeY + 50;
 				} 
 				else if (Input.GetTouch (i).phase == TouchPhase.Ended) 
 				{
 					BrakePressed = false;
+					brakeTouchId = -1;
 					BrakeY = BrakeY - 50;
 				}
 			} 
@@ -293,7 +298,7 @@ public class Wheel_Controller : MonoBehaviour
 			Application.Quit ();
 			
 		}
-		if (TransmissionRect.Contains (Input.mousePosition) && Input.GetMouseButtonDown (0)) 
+		if (TransmissionRect.Contains (new Vector3 (Input.mousePosition.x, Screen.height - Input.mousePosition.y)) && Input.GetMouseButtonDown (0)) 
 		{
 			print ("Clicked On Transmission");
 

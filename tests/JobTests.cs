@@ -12,6 +12,7 @@ public class JobTests : Play {
 		Assert.Contains("SuccessPannel (750.00, 0.00, 0.00)", screen);
 		Assert.Contains("l2=1", screen);
 		Assert.Contains("level1=1", screen);
+		Assert.Contains("Pscore=600", screen);
 	}
 
 	[Fact]
@@ -30,6 +31,9 @@ public class JobTests : Play {
 		Assert.Equal(0, At("ButtonPannel").y);
 		Run("wait 2");
 		Assert.Equal(125, At("ButtonPannel").y);
+		Run("key down Escape", "key up Escape", "wait 2");
+		Assert.Equal(0, At("ButtonPannel").y);
+		Assert.Equal(650, At("ExitPannel").x);
 		Run("key down Escape", "key up Escape", "wait 2");
 		Assert.Equal(0, At("ButtonPannel").y);
 		Assert.Equal(650, At("ExitPannel").x);
@@ -73,10 +77,13 @@ public class JobTests : Play {
 
 	[Fact]
 	public void SlidingMenuHidesFinishedLevelsAndEscapes() {
-		Open("Sliding Menu", "l4", "1");
+		Open("Sliding Menu", "l4", "1", "level15", "1", "level20", "1");
 		Assert.Null(Find("l4"));
 		Assert.NotNull(Find("l3"));
-		Run("wait 0.1", "key down Escape", "key up Escape");
+		Run("wait 0.1", "click 200 630");
+		Assert.Contains("Level 'level16'", log.ToString());
+		Assert.DoesNotContain("Level 'level21'", log.ToString());
+		Run("key down Escape", "key up Escape");
 		Assert.Equal("MainMenu", Scene);
 	}
 
@@ -133,7 +140,12 @@ public class JobTests : Play {
 		Run("touch 2 began 224 400", "touch 2 moved 400 545", "wait 0.1");
 		Assert.Equal(-90, Car.GetComponent<CarUserControl>().GetAngle(), 0);
 		Assert.True(car.CurrentSteerAngle > 0);
-		Run("touch 2 ended", "wait 1");
+		Run("touch 2 ended", "wait 0.44", "touch 0 began 1150 600");
+		Assert.Equal(0, Car.GetComponent<CarUserControl>().GetAngle());
+		Assert.Equal(-1, CarUserControl.v);
+		Run("touch 0 moved 640 300", "touch 0 ended", "wait 1");
+		Assert.Equal(0, CarUserControl.v);
+		Assert.False(Car.GetComponent<CarUserControl>().AcceleratorPressed);
 		Assert.Equal(0, car.CurrentSteerAngle);
 	}
 
@@ -152,7 +164,18 @@ public class JobTests : Play {
 		Run("touch 0 began 128 500", "touch 0 moved 300 602");
 		Assert.Equal(-90, wheel.SteeringAngle, 0);
 		Assert.True(Drew("Label", wheel.SteeringAngle.ToString()));
-		Run("touch 0 ended", "key up T");
+		Run("touch 0 ended", "key up T", "touch 0 began 128 500", "touch 1 began 1230 670", "click 128 500");
+		Assert.True(wheel.AcceleratorPressed);
+		Run("touch 1 moved 640 300", "touch 1 ended", "touch 0 ended");
+		Assert.False(wheel.AcceleratorPressed);
+		Run("click 1230 670");
+		Assert.True(wheel.AcceleratorPressed);
+		Fresh();
+		Screen.width = 1920;
+		Screen.height = 1080;
+		Run("load Controls", "wait 0.02");
+		var gear = GUI.drawn.Find(d => d.text == "Transmission").rect;
+		Assert.True(gear.y + gear.height <= Screen.height);
 	}
 
 	[Fact]

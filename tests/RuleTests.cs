@@ -25,7 +25,7 @@ public class RuleTests : Play {
 	[InlineData(93, 300, true, false)]
 	[InlineData(83, 500, true, true)]
 	[InlineData(77, 600, true, true)]
-	[InlineData(65, 0, true, true)]
+	[InlineData(65, 600, true, true)]
 	public void PointsAndStarsFollowTheTimeLeft(float wait, int points, bool second, bool third) {
 		Open("level1");
 		Run("wait " + wait);
