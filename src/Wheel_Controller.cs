@@ -201,7 +201,7 @@ public class Wheel_Controller : MonoBehaviour
 			}
 			
 			// The finger that pressed a pedal releases it wherever it is lifted.
-			if (AcceleratorRect.Contains (Input.GetTouch (i).position + new Vector2 (0f, (float)Screen.height-AcceleratorHeight)) || Input.GetTouch (i).fingerId == acceleratorTouchId) 
+			if (AcceleratorRect.Contains (Input.GetTouch (i).position + new Vector2 (0f, Screen.height-AcceleratorHeight)) || Input.GetTouch (i).fingerId == acceleratorTouchId) 
 			{
 				print ("Clicked On Accelerator");
 				if (Input.GetTouch (i).phase == TouchPhase.Began) 
@@ -221,7 +221,7 @@ public class Wheel_Controller : MonoBehaviour
 				}
 			}
 			
-			if (BrakeRect.Contains (Input.GetTouch (i).position + new Vector2 (0f, (float)Screen.height-AcceleratorHeight)) || Input.GetTouch (i).fingerId == brakeTouchId) 
+			if (BrakeRect.Contains (Input.GetTouch (i).position + new Vector2 (0f, Screen.height-AcceleratorHeight)) || Input.GetTouch (i).fingerId == brakeTouchId) 
 			{
 				print ("Clicked On Brake");
 				if (Input.GetTouch (i).phase == TouchPhase.Began) 
@@ -304,12 +304,12 @@ public class Wheel_Controller : MonoBehaviour
 
 		}
 
-		if (AcceleratorRect.Contains (Input.mousePosition + new Vector3 (0f, (float)Screen.height-AcceleratorHeight)) && Input.GetMouseButtonDown (0)) 
+		if (AcceleratorRect.Contains (Input.mousePosition + new Vector3 (0f, Screen.height-AcceleratorHeight)) && Input.GetMouseButtonDown (0)) 
 		{
 			print ("Clicked On Accelerator");
 		}
 		
-		if (BrakeRect.Contains (Input.mousePosition + new Vector3 (0f, (float)Screen.height-AcceleratorHeight))&& Input.GetMouseButtonDown (0)) 
+		if (BrakeRect.Contains (Input.mousePosition + new Vector3 (0f, Screen.height-AcceleratorHeight))&& Input.GetMouseButtonDown (0)) 
 		{
 			print ("Clicked On Brake");
 
