@@ -79,12 +79,12 @@ public class Wheel_Controller : MonoBehaviour
 	{
 		if (wheelBeingHeld)
 		{
-			Vector2 mousePosition =Vector2.zero;
+			Vector2 wheelTouchPosition =Vector2.zero;
 
 			foreach (var touch in Input.touches) 
 			{
 				if (touch.fingerId == touchId) {
-					mousePosition = touch.position;
+					wheelTouchPosition = touch.position;
 
 					// check if it's the touch up event
 					if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) 
@@ -96,12 +96,12 @@ public class Wheel_Controller : MonoBehaviour
 		
 			// Vector2.Angle is unsigned (0 to 180), so the finger's side of the centre picks the
 			// sign below.
-			float AbsoluteAngle = Vector2.Angle(Vector2.up, mousePosition-wheelCenter);
+			float AbsoluteAngle = Vector2.Angle(Vector2.up, wheelTouchPosition-wheelCenter);
 			// Near the centre a small finger movement swings the angle wildly, so movement within
 			// 20 px is ignored.
-			if(Vector2.Distance(mousePosition,wheelCenter)>20)
+			if(Vector2.Distance(wheelTouchPosition,wheelCenter)>20)
 				{
-				if(mousePosition.x >wheelCenter.x)
+				if(wheelTouchPosition.x >wheelCenter.x)
 				{
 					
 					wheelAngle -= (AbsoluteAngle - wheelTempAngle);
