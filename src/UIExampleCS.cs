@@ -33,8 +33,8 @@ public class UIExampleCS : MonoBehaviour {
 		// Change the image color on our button
 		LeanTween.value(this.gameObject, Color.red, Color.green, 1f)
 			.setOnUpdate( (Color val)=>{
-				var rString = (Image) button.gameObject.GetComponent( typeof(Image) );
-				rString.color = val;
+				var image = (Image) button.gameObject.GetComponent( typeof(Image) );
+				image.color = val;
 			});
 
 		// The delays of 1, 2, 3 and 4 seconds make these four run one after another, after the
