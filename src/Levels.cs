@@ -33,8 +33,8 @@ public class Levels : MonoBehaviour {
 
 	public GameObject GamePlayer;
 	public GameObject MyTextObject;
-	private Text mtext;
-	private Text tt;
+	private Text timerText;
+	private Text scoreText;
 
 	public GameObject ScoreText;
 	public GameObject St1;
@@ -91,8 +91,8 @@ public class Levels : MonoBehaviour {
 			LevelSlection.levelTime=280f;
 		}
 		
-		tt = ScoreText.GetComponent<Text> ();
-		mtext = MyTextObject.GetComponent<Text>();
+		scoreText = ScoreText.GetComponent<Text> ();
+		timerText = MyTextObject.GetComponent<Text>();
 		addcounter = 0;
 		skin = Resources.Load("INGame") as GUISkin;
 		// These static flags survive scene loads, so clear them or the new level would end at
@@ -121,7 +121,7 @@ public class Levels : MonoBehaviour {
 		}
 
 		// The cast truncates toward zero, so 9.7 shows as 9 and -0.3 as 0.
-		mtext.text =((int) timeLeft)+" " ;
+		timerText.text =((int) timeLeft)+" " ;
 
 
 
@@ -421,33 +421,33 @@ public class Levels : MonoBehaviour {
 
 	public void CalculateScore()
 	{
-		int z=PlayerPrefs.GetInt ("Pscore");
+		int currentScore=PlayerPrefs.GetInt ("Pscore");
 		print (timeLeft);
 		// Points scale with time left. For example, 12 s left adds 300 to the stored Pscore.
 		if (timeLeft<10) {
 
-			tt.text="Congratulation You Earned 200 Points";
-			PlayerPrefs.SetInt("Pscore",z+200);
+			scoreText.text="Congratulation You Earned 200 Points";
+			PlayerPrefs.SetInt("Pscore",currentScore+200);
 		} 
 		else if (timeLeft<=15) {
 
-			tt.text="Congratulation You Earned 300 Points";
-			PlayerPrefs.SetInt("Pscore",z+300);
+			scoreText.text="Congratulation You Earned 300 Points";
+			PlayerPrefs.SetInt("Pscore",currentScore+300);
 		} 
 		else if (timeLeft<=20) {
 
-			tt.text="Congratulation You Earned 400 Points";
-			PlayerPrefs.SetInt("Pscore",z+400);
+			scoreText.text="Congratulation You Earned 400 Points";
+			PlayerPrefs.SetInt("Pscore",currentScore+400);
 		} 
 		else if (timeLeft<=25) {
 
-			tt.text="Congratulation You Earned 500 Points";
-			PlayerPrefs.SetInt("Pscore",z+500);
+			scoreText.text="Congratulation You Earned 500 Points";
+			PlayerPrefs.SetInt("Pscore",currentScore+500);
 		} 
 		else {
 
-			tt.text="Congratulation You Earned 600 Points";
-			PlayerPrefs.SetInt("Pscore",z+600);
+			scoreText.text="Congratulation You Earned 600 Points";
+			PlayerPrefs.SetInt("Pscore",currentScore+600);
 		}
 	}
 }
